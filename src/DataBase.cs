@@ -1,5 +1,7 @@
 using System.Data.Linq;
 using System.Data.Common; 
+using System.Configuration;
+using System.Data.SqlClient;
 
 namespace DAL 
 {
@@ -10,7 +12,7 @@ namespace DAL
         private DataContext DTContext = null;
 
         /// <summary>
-        /// Static, so one shared instance is seen by every caller; nothing in this class assigns
+        /// Static, so one shared instance is seen by every caller; InitDataBaseConf assigns
         /// it.
         /// </summary>
         public static DataBase theDataBase;
@@ -22,6 +24,10 @@ namespace DAL
         /// </summary>
         public static bool InitDataBaseConf()
         {
+            ConnectionStringSettings conf = ConfigurationManager.ConnectionStrings["DataBase"];
+            if (conf == null)
+                return false;
+            theDataBase = new DataBase(conf.ConnectionString);
             return true;
         }
 
@@ -55,26 +61,57 @@ namespace DAL
 
         public DbTransaction BeginTransaction() 
         {
-            return null;
+            DataContext dc = GetDataContext();
+            if (DbTransactionCount == 0)
+            {
+                dc.Connection.Open();
+                dc.Transaction = dc.Connection.BeginTransaction();
+            }
+            DbTransactionCount++;
+            return dc.Transaction;
         }
 
         public void EndTransaction(bool isCommit) 
         {
+            if (--DbTransactionCount > 0)
+                return;
+            if (isCommit)
+                DTContext.Transaction.Commit();
+            else
+                DTContext.Transaction.Rollback();
+            DTContext.Transaction = null;
+            DTContext.Connection.Close();
         }
 
         public DataContext GetDataContext()
         {
-            return null;
+            return DTContext ?? (DTContext = new DataContext(strConnectString));
         }
 
 
         public bool TestConnection() {
-            return true;
+            try
+            {
+                return GetDataContext().DatabaseExists();
+            }
+            catch
+            {
+                return false;
+            }
         }
 
         public bool TestSQLConnection()
         {
-            return true;
+            try
+            {
+                using (SqlConnection conn = new SqlConnection(strConnectString))
+                    conn.Open();
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
         }
 
     }

@@ -18,18 +18,23 @@ namespace DAL
         /// </summary>
         public static string DbPath;
 
+        private string strConnectString;
+
         public MySqlDataBase(string connstr)
         {
+            strConnectString = connstr;
         }
 
         public DataTable GetDataTable(string sSQL)
         {
-            return null;
+            DataTable dt = new DataTable();
+            new MySqlDataAdapter(sSQL, strConnectString).Fill(dt);
+            return dt;
         }
 
         public int ExecuteSQL(string sSQL)
         {
-            return 0;
+            return ExecuteTranSQL(new List<string> { sSQL });
         }
 
 
@@ -37,7 +42,16 @@ namespace DAL
         public int ExecuteTranSQL(List<string> SQLList)
         {
             // One count is returned for the whole batch rather than one per statement.
-            return 0;
+            using (MySqlConnection conn = new MySqlConnection(strConnectString))
+            {
+                conn.Open();
+                MySqlTransaction tran = conn.BeginTransaction();
+                int count = 0;
+                foreach (string sSQL in SQLList)
+                    count += new MySqlCommand(sSQL, conn, tran).ExecuteNonQuery();
+                tran.Commit();
+                return count;
+            }
         }
 
 
